@@ -30,7 +30,7 @@ public class Base_FileUpload_showImage : System.Web.UI.Page
             // links.
             string sqlTableRecNo = long.TryParse(iTableRecNo, out tableRecNoValue) ? tableRecNoValue.ToString() : "NULL";
             sysBaseDAL.common.sqlHelper sqlHelperCenter = new sysBaseDAL.common.sqlHelper(ConfigurationManager.ConnectionStrings["SysBase"].ConnectionString);
-                        DataTable dt = sqlHelperCenter
+            DataTable dt = sqlHelperCenter
                 .getTableData("select iRecNo,sYearMonth,iFormID,sTableName,iTableRecNo,sImageID,sFileName,sFileShowName from FileUplad where iFormID='" + iformid.Replace("'", "''") + "' and sTableName='" + tablename.Replace("'", "''") + "' and isnull(sImageID,'')<>'' and iTableRecNo=" + sqlTableRecNo+" order by iRecNo asc");
             if (dt.Rows.Count > 0)
             {
